@@ -10,6 +10,14 @@ namespace UiViewModels.Actions
         public ICuiAction Action { get; set; }
     }
 
+    public class CuiDockableContentConfigEventArgs : EventArgs
+    {
+        /// <summary>
+        /// The path of the configuration file to save to or load from.
+        /// </summary>
+        public string FilePath { get; set; }
+    }
+
     /// <summary>
     /// Holds the extended properties of an action item.
     /// </summary>
