@@ -32,6 +32,7 @@ namespace UiViewModels.ActionContainer
       private readonly Dictionary<ToolbarPanel, TabSettings> mPreFilterFlyoutValues = new();
       private GestureTransitionState mCurrentTabFlyoutGestureState;
       private ToolbarItem mCurrentHighlightedSelection;
+      private readonly List<ToolbarPanel> mSubscribedPanels = [];
 
       public enum GestureTransitionState
       {
@@ -68,18 +69,16 @@ namespace UiViewModels.ActionContainer
       /// </summary>
       private void Panels_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
       {
-         // Reset normally carries no OldItems, so panels dropped by a Clear stay subscribed to the
-         // handler.
+         // Reset carries no OldItems, so a Clear releases every subscribed panel the collection no
+         // longer holds.
          if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset ||
              e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove ||
              e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Replace)
          {
-            if (e.OldItems != null)
+            foreach (ToolbarPanel removedPanel in e.OldItems ?? mSubscribedPanels.Where(panel => !Panels.Contains(panel)).ToList())
             {
-               foreach (ToolbarPanel removedPanel in e.OldItems)
-               {
-                  removedPanel.PropertyChanged -= PanelPropertyChangedHandler;
-               }
+               removedPanel.PropertyChanged -= PanelPropertyChangedHandler;
+               mSubscribedPanels.Remove(removedPanel);
             }
          }
 
@@ -91,6 +90,7 @@ namespace UiViewModels.ActionContainer
             foreach (ToolbarPanel addedPanel in e.NewItems!)
             {
                addedPanel.PropertyChanged += PanelPropertyChangedHandler;
+               mSubscribedPanels.Add(addedPanel);
             }
          }
       }

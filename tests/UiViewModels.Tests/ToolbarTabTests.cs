@@ -192,6 +192,12 @@ namespace UiViewModels.Tests
             removed.IsHover = true;
 
             Assert.True(sibling.RequestCloseFlyout);
+
+            tab.Panels.Clear();
+            tab.Panels.Add(sibling);
+            hovered.IsHover = false;
+
+            Assert.True(sibling.RequestCloseFlyout);
         }
 
         [Fact]
