@@ -1,14 +1,10 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
-using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Media;
-using UiViewModels.Actions;
 using DefaultValueAttribute=System.ComponentModel.DefaultValueAttribute;
 using System.Linq;
-using System.Threading;
 
 
 namespace UiViewModels.ActionContainer

@@ -1,4 +1,3 @@
-using CSharpUtilities;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
