@@ -63,13 +63,13 @@ namespace UiViewModels.ActionContainer
       /// Keeps exactly one PropertyChanged subscription per contained panel so hover changes can
       /// reach sibling panels.
       /// </summary>
-      private void Panels_CollectionChanged(object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+      private void Panels_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
       {
          // Reset carries no OldItems, so a Clear releases every subscribed panel the collection no
          // longer holds.
-         if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset ||
-             e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Remove ||
-             e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Replace)
+         if (e.Action == NotifyCollectionChangedAction.Reset ||
+             e.Action == NotifyCollectionChangedAction.Remove ||
+             e.Action == NotifyCollectionChangedAction.Replace)
          {
             foreach (ToolbarPanel removedPanel in e.OldItems ?? mSubscribedPanels.Where(panel => !Panels.Contains(panel)).ToList())
             {

@@ -35,7 +35,7 @@ namespace UiViewModels.ViewportTabs
         public Viewports()
         {
             // Views starts empty but Presets starts null until assigned.
-            Views = new System.Collections.ObjectModel.ObservableCollection<ViewportTab>();
+            Views = new ObservableCollection<ViewportTab>();
             // Already false by default, so the setter returns early and raises nothing.
             IsEditingPresets = false;
         }
