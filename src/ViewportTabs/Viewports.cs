@@ -23,7 +23,7 @@ namespace UiViewModels.ViewportTabs
         public static string IsTabSettingsPanelOpenPropertyName = "IsTabSettingsPanelOpen";
 
         private ObservableCollection<ViewportTab> mViews;
-        private ObservableCollection<ViewportPreset> mPreset;
+        private ObservableCollection<ViewportPreset> mPresets;
         private bool mCanCreateMoreViews;
         private bool mIsInAdding;
         private bool mIsEditingPresets;
@@ -55,22 +55,22 @@ namespace UiViewModels.ViewportTabs
 
         public ObservableCollection<ViewportPreset> Presets
         {
-            get { return mPreset; }
+            get { return mPresets; }
             set
             {
-                if (value == mPreset) return;
+                if (value == mPresets) return;
 
                 // Handlers are moved before and after the swap because both helpers read the
                 // Presets property: swapping in the other order would unhook the new collection
                 // and leave the old one hooked.
-                if (mPreset != null)
+                if (mPresets != null)
                 {
                     RemovePresetHandlers();
                 }
 
-                this.mPreset = value;
+                this.mPresets = value;
 
-                if (mPreset != null)
+                if (mPresets != null)
                 {
                     AddPresetHandlers();
                 }
