@@ -74,13 +74,7 @@ namespace UiViewModels.Workspaces
                 return false;
             }
 
-            bool equals = false;
-
-            if (mName == other.mName && mValue == other.mValue)
-            {
-                equals = true;
-            }
-            return equals;
+            return mName == other.mName && mValue == other.mValue;
         }
     }
 }
